@@ -1,7 +1,5 @@
-// The Unity player's part: builds the three scenes as the editor would hold them, with blank placeholder
-// sprites, and plays the keys typed on standard input, one line at a time.
+// The Unity player's part: builds the scenes as the editor holds them and plays the typed keys.
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,22 +22,20 @@ public static class Program
             if (words.Length > 1 && words[0] == "name")
             {
                 nameField?.Invoke(line.Substring(line.IndexOf("name") + 5));
-                words = new string[0];
             }
-            else if (words.Length == 1 && words[0] == "restart")
+            else if (line.Trim() == "restart")
             {
                 restartButton?.Invoke();
-                words = new string[0];
             }
-            else if (words.Length > 1 && int.TryParse(words[words.Length - 1], out frames))
+            else if (words.Length > 1 && int.TryParse(words[^1], out frames))
             {
-                words = words.Take(words.Length - 1).ToArray();
+                Engine.Keys.UnionWith(words[..^1]);
             }
             else
             {
                 frames = 1;
+                Engine.Keys.UnionWith(words);
             }
-            Engine.Keys.UnionWith(words);
             for (int i = 0; i < frames; i++)
             {
                 Engine.Frame();

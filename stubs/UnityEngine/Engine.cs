@@ -1,6 +1,4 @@
-// Stand-in for the Unity engine's player loop, written from the game's scripts: it holds the loaded scene,
-// runs frames (messages, one fixed step, contacts, InvokeRepeating, Destroy and LoadScene), takes the keys
-// the host holds and prints the scene in place of a renderer. No real physics, no drawing.
+// Stand-in for Unity's player loop: runs the loaded scene's frames and prints it in place of a renderer.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,4 @@
-// Stand-in for Unity's math, time, input, random and log helpers, written from the game's scripts:
-// only the members they call. Input reads the keys the host holds (Engine.Keys); Time is one fixed 0.02 s step.
+// Stand-in for Unity's math, time, input, random and log: the members the scripts call.
 using System;
 
 namespace UnityEngine

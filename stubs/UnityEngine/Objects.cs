@@ -1,5 +1,4 @@
-// Stand-in for Unity's game objects and components, written from the game's scripts: only the members
-// they call, and AddComponent for the host that builds the scenes. Nothing here draws or simulates.
+// Stand-in for Unity's objects and components: the members the scripts call, and AddComponent for the host.
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
