@@ -98,6 +98,10 @@ public class GameTests
         AssertBody(5, "Pain");
         Run(2);
         AssertBody(3, "Body3");
+        Load(1);
+        Enemy(2, 0.5f, 0);
+        Run(3);
+        AssertBody(1, "Body1");
     }
 
     [Fact]

@@ -55,6 +55,7 @@ public class Player_Controller : MonoBehaviour {
         body = GetComponent<Rigidbody2D>();
         spriteBody = GetComponent<SpriteRenderer>();
         ActiveBody = 1;
+        pastBody = ActiveBody;
     }
 	
 	// Update is called once per frame
