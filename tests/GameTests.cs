@@ -91,6 +91,7 @@ public class GameTests
     public void BodyKeysSwitchAndAHitShowsPainThenTheBodyBefore()
     {
         Load(1);
+        Enemy(2, 5, 0);
         Run(1, "3");
         AssertBody(3, "Body3");
         Enemy(2, 0.5f, 0);
@@ -157,12 +158,12 @@ public class GameTests
         Run(1);
         Assert.Equal(2, global.PlayerHealth);
         Enemy(2, 5, 0);
-        Run(1);
+        Run(13);
         Enemy(2, 0.5f, 0);
         Run(1);
         Assert.Equal(2, global.PlayerHealth);
         Enemy(2, 5, 0);
-        Run(12);
+        Run(1);
         Enemy(2, 0.5f, 0);
         Run(1);
         Assert.Equal(1, global.PlayerHealth);
@@ -218,6 +219,7 @@ public class GameTests
     public void GameOverShowsTheFinalScoreAndReturnGoesToTheStartScreen()
     {
         Load(1);
+        Enemy(1, 100, 100);
         Get<Global_Place_Sc>("Global_Object").PlayerScore = 30;
         Get<Global_Place_Sc>("Global_Object").PlayerHealth = 0;
         Run(2);
