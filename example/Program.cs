@@ -92,7 +92,7 @@ public static class Program
                 enemy.tag = "Enemy";
                 enemy.AddComponent<Rigidbody2D>();
                 enemy.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "Body" + (i + 1) };
-                enemy.AddComponent<Ememy_Movment_Sc>().EnemyBody = i + 1;
+                enemy.AddComponent<EnemyMovment_Sc>().EnemyBody = i + 1;
                 spawner.EnemyType[i] = enemy;
             }
         }

@@ -34,7 +34,7 @@ public class GameTests
 
     static Transform Enemy(int body, float x, float y)
     {
-        GameObject.Find("enemy0").GetComponent<Ememy_Movment_Sc>().EnemyBody = body;
+        GameObject.Find("enemy0").GetComponent<EnemyMovment_Sc>().EnemyBody = body;
         return Place("enemy0", x, y);
     }
 
@@ -113,13 +113,15 @@ public class GameTests
         Transform camera = GameObject.Find("Main Camera").transform;
         Run(31, "right");
         Assert.Equal(0, camera.position.x);
-        Run(10, "right");
-        Assert.Equal(6.56f - 5, camera.position.x, 3);
+        Run(100, "right");
+        Assert.Equal(20.96f - 5, camera.position.x, 3);
+        Run(1, "left");
         StringWriter log = new StringWriter();
         Console.SetOut(log);
-        Enemy(2, 7, 0);
+        Enemy(2, 21.3f, 0);
         Run(1);
         Assert.Contains("Shaking!", log.ToString());
+        Assert.Equal(15.96f, camera.position.x, 3);
     }
 
     [Fact]
@@ -170,7 +172,7 @@ public class GameTests
     }
 
     [Fact]
-    public void SpawnerFillsAnEmptyFieldThenHalfLifeSpawnsFasterFrom10Seconds()
+    public void SpawnerFillsAnEmptyFieldThenHalfLifeSpawnsOnceEach10Seconds()
     {
         Load(1);
         Place("Player_Character", 1000, 1000);
@@ -186,14 +188,12 @@ public class GameTests
                 Assert.Equal(Math.Round(spot.y), spot.y);
                 Assert.InRange(spot.x, -20, 19);
                 Assert.InRange(spot.y, -15, 14);
-                Assert.InRange(enemy.GetComponent<Ememy_Movment_Sc>().EnemyBody, 1, 4);
+                Assert.InRange(enemy.GetComponent<EnemyMovment_Sc>().EnemyBody, 1, 4);
                 frames[spawned++] = frame;
             }
             Run(1);
         }
-        Assert.Equal(new[] { 1, 550, 1050, 1550 }, frames[0..4]);
-        Assert.Contains(1050 + 3200, frames);
-        Assert.Contains(550 + 4000, frames);
+        Assert.Equal(new[] { 1, 550, 1050, 1550, 2050, 2550, 3050, 3550, 4050, 4550, 0 }, frames[0..11]);
     }
 
     [Fact]

@@ -102,6 +102,11 @@ namespace UnityEngine
             });
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invocations.RemoveAll(invocation => invocation.behaviour == this && invocation.method == methodName);
+        }
+
         public static void Destroy(GameObject obj)
         {
             Engine.destroyed.Add(obj);

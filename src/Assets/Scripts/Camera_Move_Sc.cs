@@ -42,6 +42,6 @@ public class Camera_Move_Sc : MonoBehaviour {
     public void CameraShake()
     {
         Debug.Log("Shaking!");
-        cam.transform.localPosition = Random.insideUnitSphere + shakeSize * Time.deltaTime;
+        cam.transform.localPosition += Random.insideUnitSphere + shakeSize * Time.deltaTime;
     }
 }

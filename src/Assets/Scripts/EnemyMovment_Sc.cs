@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Ememy_Movment_Sc : MonoBehaviour {
+public class EnemyMovment_Sc : MonoBehaviour {
 
     public int EnemyBody;
     public GameObject Player;

@@ -49,6 +49,7 @@ public class Spawner_Sc : MonoBehaviour {
     {
         float HalfLifePeriod = spawnerRepeatTime / 5;
         spawnerRepeatTime -= HalfLifePeriod;
+        CancelInvoke("Spawn");
         InvokeRepeating("Spawn", spawnTime, spawnerRepeatTime);
     }
 }
