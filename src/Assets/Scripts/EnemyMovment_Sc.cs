@@ -15,7 +15,7 @@ public class EnemyMovment_Sc : MonoBehaviour {
     public float EnemyRage = 20.0f;
     bool facingLeft = true;
 
-    int CollitionTimer;
+    int CollisionTimer;
 
     Vector2 RandomPos;
 
@@ -39,7 +39,7 @@ public class EnemyMovment_Sc : MonoBehaviour {
 
         if (EnemyRage > dist)
         {
-            if(Player.GetComponent<Player_Controller>().ActiveBody != EnemyBody && CollitionTimer < 1)
+            if(Player.GetComponent<Player_Controller>().ActiveBody != EnemyBody && CollisionTimer < 1)
             {
                 transform.position = Vector2.MoveTowards(transform.position, Player.transform.position, MaxSpeed * Time.deltaTime);
                 if (transform.position.x < Player.transform.position.x && facingLeft == true)
@@ -80,9 +80,9 @@ public class EnemyMovment_Sc : MonoBehaviour {
 
     void FixedUpdate()
     {
-        if(CollitionTimer > 0)
+        if(CollisionTimer > 0)
         {
-            CollitionTimer--;
+            CollisionTimer--;
         }
 
     }
@@ -104,12 +104,12 @@ public class EnemyMovment_Sc : MonoBehaviour {
                 Destroy(this.gameObject);
                 GlobalHealth.GetComponent<Global_Place_Sc>().PlayerScore += 10;
             }
-            else if (CollitionTimer < 1)
+            else if (CollisionTimer < 1)
             {
                 GlobalHealth.GetComponent<Global_Place_Sc>().PlayerHealth -= 1;
                 MainCamera.GetComponent<Camera_Move_Sc>().CameraShake();
                 Player.GetComponent<Player_Controller>().ActiveBody = 5;
-                CollitionTimer = 15;
+                CollisionTimer = 15;
             }
         }
     }
